@@ -16,8 +16,6 @@ public class EnemyCatcher : MonoBehaviour
     }
    private void OnTriggerEnter2D(Collider2D other)
     {
-        // A tag holds one value, so the second test is always true here and the else branch below
-        // never runs.
         if(other.gameObject.tag =="Enemy" && other.gameObject.tag != "other" ) //this checks if somehting with the tag of enemy hits it 
         {
                     // The caught enemy is cloned rather than moved, which keeps its current Health
@@ -28,7 +26,7 @@ public class EnemyCatcher : MonoBehaviour
                 Destroy(other.gameObject); //this deletes the caught enemy
             
         } 
-        else if(other.gameObject.tag =="Enemy" && other.gameObject.tag =="other" )
+        else if(other.gameObject.tag =="Enemy" || other.gameObject.tag =="other" )
         {
             Destroy(other.gameObject); // the enemy delete happens if the tage is other
         }
