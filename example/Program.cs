@@ -33,21 +33,22 @@ while ((line = Console.ReadLine()) != null)
     {
         Input.held.Add(KeyCode.F);
     }
+    // The buttons, clicked once in the first frame: A, B and C buy a ship, play and menu change
+    // the scene.
+    var chooser = Object.FindObjectsOfType<ShipChooser>().FirstOrDefault();
+    foreach (var word in chooser == null ? [] : words.Skip(1))
+    {
+        if (word == "A" || word == "B" || word == "C")
+        {
+            chooser.gameObject.SendMessage("SelectOption" + word, word == "A" ? chooser.OptionA : word == "B" ? chooser.OptionB : chooser.OptionC);
+        }
+        else if (word == "play" || word == "menu")
+        {
+            chooser.gameObject.SendMessage(word == "play" ? "ToGame" : "ToMenu", null);
+        }
+    }
     for (int i = 0; i < frames; i++)
     {
-        var chooser = Object.FindObjectsOfType<ShipChooser>().FirstOrDefault();
-        foreach (var word in i == 0 && chooser != null ? words.Skip(1) : [])
-        {
-            // The buttons: A, B and C buy a ship, play and menu change the scene.
-            if (word == "A" || word == "B" || word == "C")
-            {
-                chooser.gameObject.SendMessage("SelectOption" + word, word == "A" ? chooser.OptionA : word == "B" ? chooser.OptionB : chooser.OptionC);
-            }
-            else if (word == "play" || word == "menu")
-            {
-                chooser.gameObject.SendMessage(word == "play" ? "ToGame" : "ToMenu", null);
-            }
-        }
         Engine.Frame(0.02f);
     }
     Console.WriteLine(Status());
