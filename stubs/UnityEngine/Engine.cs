@@ -60,8 +60,12 @@ namespace UnityEngine
                 {
                     BoxCollider2D a = boxes[i], b = boxes[j];
                     Vector3 p = a.transform.position, q = b.transform.position;
-                    if (Math.Abs(p.x - q.x) * 2 >= a.size.x + b.size.x || Math.Abs(p.y - q.y) * 2 >= a.size.y + b.size.y
-                        || !now.Add((a, b)) || touching.Contains((a, b)))
+                    if (Math.Abs(p.x - q.x) * 2 >= a.size.x + b.size.x || Math.Abs(p.y - q.y) * 2 >= a.size.y + b.size.y)
+                    {
+                        continue;
+                    }
+                    now.Add((a, b));
+                    if (touching.Contains((a, b)))
                     {
                         continue;
                     }
