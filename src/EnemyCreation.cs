@@ -80,12 +80,11 @@ public class EnemyCreation : MonoBehaviour
         if(SpawnRate <= 0)
         {
            
-            // Each wave waits 10 minus num seconds; once num reaches 10 the wait is zero or less
-            // and a wave spawns every frame.
+            // Each wave waits 10 minus num seconds, and never less than 1 second.
             SpawnRate = 10;
-            SpawnRate -= num;
+            SpawnRate -= Mathf.Min(num, 9);
             // when the spawnrate is 0 it reset SpwnRate applied the num wich increases based upon
-            spawnAmt = Random.Range(spawnMin, spawnMax);
+            spawnAmt = Random.Range(spawnMin, spawnMax + 1);
             // this creates a random number between min and max
             for(int i =0; i < spawnAmt; i++)
             {

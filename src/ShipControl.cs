@@ -40,7 +40,11 @@ public class ShipControl : MonoBehaviour
         //applies the cur persons player position
         GameVariables.PlayersCurPos = transform;
         // this application is essential for the replacment of the players model with 2 different ships
-        GameVariables.PlayerGO = gameObject;
+        // While a purchase is pending it stays the ship being replaced.
+        if(!GameVariables._bool)
+        {
+            GameVariables.PlayerGO = gameObject;
+        }
         // horizontal and verticle movement 
         
         if(Input.GetAxisRaw("Horizontal") > 0.5f || Input.GetAxisRaw("Horizontal") < -0.5f)
@@ -76,7 +80,7 @@ public class ShipControl : MonoBehaviour
             Destroy(gameObject);
         }
         // A purchase replaces the ship without touching Lives or isPlayerAlive.
-        if(GameVariables._bool)// is used to selfdestruc
+        if(GameVariables._bool && GameVariables.PlayerGO == gameObject)// is used to selfdestruc
         {
             // variables can only be alive when and helped by start area so when opticon is picked is deleted
             GameVariables._bool = false;

@@ -106,7 +106,7 @@ public class GameTests
         Assert.Empty(Object.FindObjectsOfType<EnemyMovement>());
         Run(0.2f);
         var wave = Object.FindObjectsOfType<EnemyMovement>();
-        Assert.InRange(wave.Length, 1, 2);
+        Assert.InRange(wave.Length, 1, 3);
         Assert.All(wave, e => Assert.InRange(e.transform.position.x, 9.8f, 10));
         Assert.All(wave, e => Assert.InRange(e.transform.position.y, -4.1f, 4.1f));
         // At 10 s the wave interval shortens to 9 s, seen in the next wave at 15 s.
@@ -118,6 +118,12 @@ public class GameTests
         Assert.Equal(3, creation.spawnMax);
         Run(10);
         Assert.Equal(4, creation.spawnMax);
+        // However often the interval shortens, a wave waits at least a second.
+        Load(1);
+        creation = Find<EnemyCreation>();
+        creation.timerMax = 0.1f;
+        Run(5.1f);
+        Assert.InRange(creation.SpawnRate, 0.85f, 1);
     }
 
     [Fact]
@@ -276,5 +282,13 @@ public class GameTests
         Run(0.04f);
         Assert.Same(ship, Assert.Single(Object.FindObjectsOfType<ShipControl>()));
         Assert.Equal(1.5f, GameVariables.metal);
+        // The bought ship stays even when it runs before the old one.
+        GameVariables.metal = 2;
+        chooser.SelectOptionA(chooser.OptionA);
+        var bought = Engine.objects[^1];
+        Engine.objects.Remove(bought);
+        Engine.objects.Insert(0, bought);
+        Run(0.04f);
+        Assert.Equal(5, Assert.Single(Object.FindObjectsOfType<ShipControl>()).movespeed);
     }
 }

@@ -64,6 +64,14 @@ namespace UnityEngine
         }
     }
 
+    public static class Mathf
+    {
+        public static int Min(int a, int b)
+        {
+            return Math.Min(a, b);
+        }
+    }
+
     public static class Random
     {
         private static readonly System.Random generator = new System.Random();
