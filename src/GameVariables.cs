@@ -19,7 +19,7 @@ public static class GameVariables
    /// A one-shot flag: set by a ship purchase, cleared by the ship that destroys itself in
    /// response.
    /// </summary>
-   public static bool _bool; // bool for upgrades
+   public static bool isUpgradePending; // bool for upgrades
    
    public static Transform PlayersCurPos; // saves the players location for upgrades  
    public static GameObject PlayerGO; // the current player object

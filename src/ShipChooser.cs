@@ -35,7 +35,7 @@ public class ShipChooser : MonoBehaviour
             Debug.Log(GameVariables.PlayerGO);
             // The current ship sees this flag in its next Update and destroys itself, so the new
             // ship replaces it.
-            GameVariables._bool = true; 
+            GameVariables.isUpgradePending = true; 
             // i made a helper code block to help me distruct the object on with "this" event script an option was made on the shipcontrol.cs which deals with such cases
             GameVariables.metal -= 2; // downs the gained resourced by 2 
 
@@ -51,7 +51,7 @@ public class ShipChooser : MonoBehaviour
             Instantiate(b, GameVariables.PlayersCurPos.position, Quaternion.identity);
             // spawn a game object of B at the players last cur postion and 0,0,0 rotation
             Debug.Log(GameVariables.PlayerGO);
-            GameVariables._bool = true; 
+            GameVariables.isUpgradePending = true; 
             // i made a helper code block to help me distruct the object on with "this" event script an option was made on the shipcontrol.cs which deals with such cases
             GameVariables.metal -=2;// downs the gained resourced by 2 
         }
@@ -66,7 +66,7 @@ public class ShipChooser : MonoBehaviour
             Instantiate(c, GameVariables.PlayersCurPos.position, Quaternion.identity);
             // spawn a game object of C at the players last cur postion and 0,0,0 rotation
             Debug.Log(GameVariables.PlayerGO);
-            GameVariables._bool = true; 
+            GameVariables.isUpgradePending = true; 
             // i made a helper code block to help me distruct the object on with "this" event script an option was made on the shipcontrol.cs which deals with such cases
             GameVariables.metal -=2; // downs the gained resourced by 2 
         }

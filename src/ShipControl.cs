@@ -41,7 +41,7 @@ public class ShipControl : MonoBehaviour
         GameVariables.PlayersCurPos = transform;
         // this application is essential for the replacment of the players model with 2 different ships
         // While a purchase is pending it stays the ship being replaced.
-        if(!GameVariables._bool)
+        if(!GameVariables.isUpgradePending)
         {
             GameVariables.PlayerGO = gameObject;
         }
@@ -80,10 +80,10 @@ public class ShipControl : MonoBehaviour
             Destroy(gameObject);
         }
         // A purchase replaces the ship without touching Lives or isPlayerAlive.
-        if(GameVariables._bool && GameVariables.PlayerGO == gameObject)// is used to selfdestruc
+        if(GameVariables.isUpgradePending && GameVariables.PlayerGO == gameObject)// is used to selfdestruc
         {
             // variables can only be alive when and helped by start area so when opticon is picked is deleted
-            GameVariables._bool = false;
+            GameVariables.isUpgradePending = false;
             Destroy(gameObject);
         }
         // animation help
