@@ -12,7 +12,7 @@ public class EnemyMovement : MonoBehaviour
     public AudioClip Damage;
     public Transform Particles;
 
-    private bool _bool; 
+    private bool isMovingDown; 
 //this bool toggles the up and down direction each time the timer runs out
     private float timer; 
 // the timer counts down the time until the direction flips
@@ -20,7 +20,7 @@ public class EnemyMovement : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        _bool = false;
+        isMovingDown = false;
         timer = 1; // seting timer to 1
         // This is not a normalised rotation; the intent appears to be a 180 degree turn about y,
         // which flips the local x direction that Translate uses.
@@ -37,10 +37,10 @@ public class EnemyMovement : MonoBehaviour
         if(timer <= 0)
         {
             timer = 1;
-            _bool = !_bool;
+            isMovingDown = !isMovingDown;
         }
         // the skiper
-        if(!_bool)
+        if(!isMovingDown)
         {
             // Translate is in local space, so with the flipped rotation a positive moveSpeed moves
             // the enemy left on screen.
