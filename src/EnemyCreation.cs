@@ -11,7 +11,7 @@ public class EnemyCreation : MonoBehaviour
     public float timerMax;
     // this is what i use to indicate wether i want to change what what means
     public float SpawnRate;
-    private int num;
+    private int spawnRateLevel;
     public int spawnMin;
     public int spawnMax;
 
@@ -50,7 +50,7 @@ public class EnemyCreation : MonoBehaviour
                 
                 
                 // for faster spawn rate i have had to do the opersite for SpawnRate to achieve same result
-                num ++;
+                spawnRateLevel ++;
                 // tells me what im upping in the console
                 Debug.Log("SpawnRate ^");
             }
@@ -80,10 +80,10 @@ public class EnemyCreation : MonoBehaviour
         if(SpawnRate <= 0)
         {
            
-            // Each wave waits 10 minus num seconds, and never less than 1 second.
+            // Each wave waits 10 minus spawnRateLevel seconds, and never less than 1 second.
             SpawnRate = 10;
-            SpawnRate -= Mathf.Min(num, 9);
-            // when the spawnrate is 0 it reset SpwnRate applied the num wich increases based upon
+            SpawnRate -= Mathf.Min(spawnRateLevel, 9);
+            // when the spawnrate is 0 it reset SpwnRate applied the spawnRateLevel wich increases based upon
             spawnAmt = Random.Range(spawnMin, spawnMax + 1);
             // this creates a random number between min and max
             for(int i =0; i < spawnAmt; i++)
